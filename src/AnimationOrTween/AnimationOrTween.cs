@@ -1,0 +1,28 @@
+namespace AnimationOrTween
+{
+    /// <summary>
+    /// Signed values: reverse is -1, forward +1, toggle 0.
+    /// </summary>
+    public enum Direction
+    {
+        Reverse = -1,
+        Toggle = 0,
+        Forward = 1,
+    }
+
+    /// <summary>
+    /// Signs match Direction: -1 after reverse, +1 after forward.
+    /// </summary>
+    public enum DisableCondition
+    {
+        DisableAfterReverse = -1,
+        DoNotDisable = 0,
+        DisableAfterForward = 1,
+    }
+
+    public enum EnableCondition
+    {
+        DoNothing = 0,
+        EnableThenPlay = 1,
+    }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using System.Collections;
+
+public class Loading : MonoBehaviour {
+	public GameObject[] obj = new GameObject[7];
+	private int Times = 0;
+	public string sceneName = "GuangGao";
+	public static Loading instance;
+	
+	
+	IEnumerator Start () {
+		StartCoroutine(TimeSet());
+		instance = this;
+		yield return new WaitForSeconds(7.0f);
+	}
+	
+	void Update () {
+	
+	}
+	/// <summary>
+	/// Every 0.6 s one more piece is shown and released. Times rises before use and stops at 6, so
+	/// only obj[1] to obj[6] are used and obj[0] never is.
+	/// </summary>
+	IEnumerator TimeSet()
+	{
+		for(;;)
+		{
+			yield return new WaitForSeconds(0.6F);
+			Times++;
+			
+			if(Times > 6)
+			{
+				Times = 6;
+			}
+			
+			int i = Times;
+			obj[i].renderer.enabled = true;
+			obj[i].rigidbody2D.isKinematic = false;
+		}
+	}
+	
+	
+}
