@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Loading : MonoBehaviour {
 	public GameObject[] obj = new GameObject[7];
-	private int Times = 0;
+	private int Times = -1;
 	public string sceneName = "GuangGao";
 	public static Loading instance;
 	
@@ -12,14 +12,15 @@ public class Loading : MonoBehaviour {
 		StartCoroutine(TimeSet());
 		instance = this;
 		yield return new WaitForSeconds(7.0f);
+		Application.LoadLevel(sceneName);
 	}
 	
 	void Update () {
 	
 	}
 	/// <summary>
-	/// Every 0.6 s one more piece is shown and released. Times rises before use and stops at 6, so
-	/// only obj[1] to obj[6] are used and obj[0] never is.
+	/// Every 0.6 s one more piece is shown and released. Times rises before use from -1 and stops
+	/// at 6, so obj[0] to obj[6] are each used in turn.
 	/// </summary>
 	IEnumerator TimeSet()
 	{
