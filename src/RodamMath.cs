@@ -80,7 +80,7 @@ public class RodamMath : MonoBehaviour {
 					Destroy(myLabelClone[j].gameObject);
 				}
 				StartCoroutine(NextMath());
-
+				break;
 			}
 		}
 		//算式位置
