@@ -13,14 +13,7 @@ public class UILabel : MonoBehaviour
 	public string text
 	{
 		get { return shown; }
-		set
-		{
-			if (shown != value)
-			{
-				Engine.Show(gameObject, "text " + value);
-			}
-			shown = value;
-		}
+		set { shown = Engine.Change(gameObject, shown, value, "text " + value); }
 	}
 }
 
@@ -31,14 +24,7 @@ public class UISprite : MonoBehaviour
 	public string spriteName
 	{
 		get { return shown; }
-		set
-		{
-			if (shown != value)
-			{
-				Engine.Show(gameObject, "sprite " + value);
-			}
-			shown = value;
-		}
+		set { shown = Engine.Change(gameObject, shown, value, "sprite " + value); }
 	}
 }
 

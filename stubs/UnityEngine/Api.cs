@@ -295,14 +295,7 @@ namespace UnityEngine
 		public bool enabled
 		{
 			get { return shown; }
-			set
-			{
-				if (shown != value)
-				{
-					Engine.Show(gameObject, value ? "shown" : "hidden");
-				}
-				shown = value;
-			}
+			set { shown = Engine.Change(gameObject, shown, value, value ? "shown" : "hidden"); }
 		}
 	}
 
@@ -354,10 +347,7 @@ namespace UnityEngine
 			get { return image; }
 			set
 			{
-				if (Describe(value) != Describe(image))
-				{
-					Engine.Show(gameObject, "texture " + Describe(value));
-				}
+				Engine.Change(gameObject, Describe(image), Describe(value), "texture " + Describe(value));
 				image = value;
 			}
 		}
@@ -365,14 +355,7 @@ namespace UnityEngine
 		public Color color
 		{
 			get { return tint; }
-			set
-			{
-				if (!tint.Equals(value))
-				{
-					Engine.Show(gameObject, "colour " + value);
-				}
-				tint = value;
-			}
+			set { tint = Engine.Change(gameObject, tint, value, "colour " + value); }
 		}
 
 		static string Describe(Texture t)

@@ -73,12 +73,15 @@ namespace UnityEngine
 			Console.WriteLine(line);
 		}
 
-		internal static void Show(GameObject go, string change)
+		/// <summary>Prints the change of a shown object's state, when there is one, and returns the
+		/// new value.</summary>
+		internal static T Change<T>(GameObject go, T old, T value, string change)
 		{
-			if (!building && !go.asset)
+			if (!Equals(old, value) && !building && !go.asset)
 			{
 				Print(go.name + " " + change);
 			}
+			return value;
 		}
 
 		/// <summary>Takes the object out of the scene: it stays as an asset to copy.</summary>

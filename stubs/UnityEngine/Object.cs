@@ -82,11 +82,7 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if (active != value)
-			{
-				Engine.Show(this, value ? "shown" : "hidden");
-			}
-			active = value;
+			active = Engine.Change(this, active, value, value ? "shown" : "hidden");
 		}
 
 		public T GetComponent<T>() where T : Component
