@@ -14,8 +14,8 @@ public class BoolExitGame : MonoBehaviour {
 				if (buttonNum==1) {
 		
 				if (Input.anyKey) {
-					if (Input.GetKey (KeyCode.Return) ||
-						Input.GetKey (KeyCode.KeypadEnter) ||
+					if (Input.GetKeyDown (KeyCode.Return) ||
+						Input.GetKeyDown (KeyCode.KeypadEnter) ||
 						Input.inputString.Length > 0 && Input.inputString.ToCharArray ()[0] == "\n" [0]
 						) {
 						OnClickLoadlevel ();
@@ -31,8 +31,8 @@ public class BoolExitGame : MonoBehaviour {
 				}   
 			} else if (buttonNum == 2) {
 				if (Input.anyKey) {
-					if (Input.GetKey (KeyCode.Return) ||
-						Input.GetKey (KeyCode.KeypadEnter) ||
+					if (Input.GetKeyDown (KeyCode.Return) ||
+						Input.GetKeyDown (KeyCode.KeypadEnter) ||
 						Input.inputString.Length > 0 && Input.inputString.ToCharArray ()[0] == "\n" [0]
 						) {
 						OnClickAgainPlay ();

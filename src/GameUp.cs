@@ -112,6 +112,7 @@ public class GameUp : MonoBehaviour
 		}else if(obj.name=="Sprite_Cancel"){
 			upPanel.gameObject.SetActive(false);
 		}
+		StartCoroutine(StartScene());
 	}
 	
 	public void OnClick(GameObject obj)

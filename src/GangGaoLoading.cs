@@ -23,12 +23,12 @@ public class GangGaoLoading : MonoBehaviour {
 			WWW getData = new WWW (url);
 			yield return getData;
 			
+			//第七次请求后就进入游戏
+			if (times==7) {
+				StartCoroutine(LoadingLevel1());
+			}
 			if (getData.error != null) {
 				Debug.Log (getData.error);
-				//第七次请求失败就进入游戏
-				if (times==7) {
-					StartCoroutine(LoadingLevel1());
-				}
 			} else {
 				
 				JsonData jd = JsonMapper.ToObject (getData.text);

@@ -31,6 +31,7 @@ public class GuangGaoTexture : MonoBehaviour {
 		if(getData.error != null)
 		{
 			Debug.Log(getData.error);
+			Application.LoadLevel("StartScene");
 		}
 		else
 		{

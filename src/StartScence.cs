@@ -165,25 +165,25 @@ public class StartScence : MonoBehaviour
         if (obj.name == "Sprite_Introduce")
         {
             mySayPanel.gameObject.SetActive(true);
-            buttonNum = 2;
+            buttonNum = 4;
         }
         //关于
         if (obj.name == "Sprite_About")
         {
             myAboutPanel.gameObject.SetActive(true);
-            buttonNum = 3;
+            buttonNum = 5;
         }
         //游戏介绍关闭按钮
         if (obj.name == "Sprite_OK")
         {
             mySayPanel.gameObject.SetActive(false);
-            buttonNum = 4;
+            buttonNum = 2;
         }
         //关于关闭按钮
         if (obj.name == "Sprite_ok")
         {
             myAboutPanel.gameObject.SetActive(false);
-            buttonNum = 5;
+            buttonNum = 3;
 
         }
     }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class UmengManager : MonoBehaviour
 {
     /// <summary>
-    /// Starts true, so the first pause callback is taken as a pause.
+    /// Set from each pause callback's argument.
     /// </summary>
     private bool isPause = true;
     // Use this for initialization
@@ -15,11 +15,11 @@ public class UmengManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The callback's argument is ignored. Each call flips between pause and resume, so a missed
-    /// call inverts them.
+    /// Reports a pause or a resume as the engine's argument says.
     /// </summary>
-    void OnApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
     {
+        isPause = pauseStatus;
         if (isPause)
         {
             Umeng.Analytics.onPause();
@@ -28,7 +28,6 @@ public class UmengManager : MonoBehaviour
         {
             Umeng.Analytics.onResume(Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
         }
-        isPause = !isPause;
     }
 
     void OnApplicationQuit()

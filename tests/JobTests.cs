@@ -125,7 +125,7 @@ public class JobTests : IDisposable
 	[Theory]
 	[InlineData("", "GuangGao")]
 	[InlineData("ad=none", "StartScene")]
-	[InlineData(null, "GuangGao")]
+	[InlineData(null, "StartScene")]
 	public void LoadingShowsThePiecesInTurnThenLoadsTheSceneTheAdServerChooses(string serverSettings, string next)
 	{
 		Open("Loading", serverSettings);
@@ -156,14 +156,20 @@ public class JobTests : IDisposable
 		Assert.Equal("GuangGao", Engine.Scene);
 		Run(0.3);
 		Assert.Equal("StartScene", Engine.Scene);
+
+		Open("GuangGao");
+		Run(0.1);
+		Assert.Equal("StartScene", Engine.Scene);
 	}
 
 	[Fact]
-	public void AdScreenWithRetriesShowsTheAdOrOpensTheMenuAfterTheSeventhFailure()
+	public void AdScreenWithRetriesShowsTheAdAndOpensTheMenuAfterTheSeventhRequest()
 	{
 		Open("GangGaoLoading", "");
 		Run(0.1);
 		Assert.Equal(BlankImage(), ((Texture2D)Get<GUITexture>("GangGaoLoading").texture).data);
+		Run(0.2);
+		Assert.Equal("StartScene", Engine.Scene);
 
 		Open("GangGaoLoading");
 		Run(10 / 60.0);
@@ -219,6 +225,10 @@ public class JobTests : IDisposable
 			Run(0.1);
 			answer();
 			Assert.False(Shown("UpPanel"));
+			Run(1.1);
+			Key(KeyCode.DownArrow);
+			Run(0.1);
+			Assert.Equal("say1", Get<UISprite>("Sprite_Introduce").spriteName);
 		}
 		Assert.Equal(1, Engine.Output.Count(line => line.StartsWith("open")));
 
@@ -255,6 +265,13 @@ public class JobTests : IDisposable
 			Click(button);
 			Assert.Equal(shown, Shown(panel));
 		}
+		Key(KeyCode.UpArrow);
+		Run(0.1);
+		Assert.Equal("say1", Get<UISprite>("Sprite_Introduce").spriteName);
+		Click("Sprite_Introduce");
+		Key(KeyCode.DownArrow, KeyCode.Return);
+		Assert.False(Shown("SayPanel"));
+		Assert.False(Shown("AboutPanel"));
 		Click("Sprite_Start");
 		Assert.Equal("GameScene", Engine.Scene);
 	}
@@ -464,11 +481,12 @@ public class JobTests : IDisposable
 		Run(7.2);
 		Assert.Equal("StartScene", Engine.Scene);
 		Assert.True(Shown("UmengManager"));
+		Engine.Broadcast("OnApplicationPause", false);
 		Engine.Broadcast("OnApplicationPause", true);
 		Engine.Broadcast("OnApplicationPause", false);
 		Application.Quit();
 		Assert.StartsWith("onResume", Umeng.Analytics.Calls[0]);
-		Assert.Equal(new[] { "StartWithAppKeyAndChannelId YOUR_APP_KEY xiaomi", "onPause", "onResume YOUR_APP_KEY xiaomi", "onKillProcess" }, Umeng.Analytics.Calls.Skip(1));
+		Assert.Equal(new[] { "StartWithAppKeyAndChannelId YOUR_APP_KEY xiaomi", "onResume YOUR_APP_KEY xiaomi", "onPause", "onResume YOUR_APP_KEY xiaomi", "onKillProcess" }, Umeng.Analytics.Calls.Skip(1));
 	}
 
 	[Fact]
