@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class OnTriggerScript : MonoBehaviour {
 
@@ -7,7 +6,6 @@ public class OnTriggerScript : MonoBehaviour {
 	public int lifeNum = 100;
 	public UIPanel myOverPanel;
 	public static OnTriggerScript instance;
-	private static Dictionary<string, int> dp;
 	void Start () {
 		instance = this;
 	}
