@@ -35,7 +35,7 @@ public class PauseTime : MonoBehaviour {
 				if (Input.anyKey) {
 					// Enter can arrive as a key code or, from a remote, as a newline in
 					// inputString.
-					if (Input.GetKey (KeyCode.Return) || Input.GetKey (KeyCode.KeypadEnter) || Input.inputString.Length > 0 && Input.inputString.ToCharArray () [0] == '\n'.ToString().ToCharArray () [0]) {
+					if (Input.GetKey (KeyCode.Return) || Input.GetKey (KeyCode.KeypadEnter) || Input.inputString.Length > 0 && Input.inputString.ToCharArray () [0] == '\n') {
 						OnClickLoadlevel();
 					}
 				}
@@ -49,7 +49,7 @@ public class PauseTime : MonoBehaviour {
 			else if(buttonNum == 2)
 			{
 				if (Input.anyKey) {
-					if (Input.GetKey (KeyCode.Return) || Input.GetKey (KeyCode.KeypadEnter) || Input.inputString.Length > 0 && Input.inputString.ToCharArray () [0] == '\n'.ToString().ToCharArray () [0]) {
+					if (Input.GetKey (KeyCode.Return) || Input.GetKey (KeyCode.KeypadEnter) || Input.inputString.Length > 0 && Input.inputString.ToCharArray () [0] == '\n') {
 						OnClickAgainPlay();
 					}
 				}

@@ -243,7 +243,7 @@ public class RodamMath : MonoBehaviour {
 	    }
 	    for (int i = 0; i < 4; i++) {
 	        int index = UnityEngine.Random.Range(0, data.Count);
-	        list.Add((int)data[index]);
+	        list.Add(data[index]);
 	    }
 	    return list;
 	}
@@ -271,7 +271,7 @@ public class RodamMath : MonoBehaviour {
 	    }
 	    for (int i = 0; i < 4; i++) {
 	        int index = UnityEngine.Random.Range(0, data.Count);
-	        list.Add((int)data[index]);
+	        list.Add(data[index]);
 			data.RemoveAt(index);
 	    }
 	    return list;
@@ -285,7 +285,7 @@ public class RodamMath : MonoBehaviour {
 	    }
 	    for (int i = 0; i < 4; i++) {
 	        int index = UnityEngine.Random.Range(0, data.Count);
-	        list.Add((int)data[index]);
+	        list.Add(data[index]);
 			data.RemoveAt(index);
 	    }
 	    return list;
