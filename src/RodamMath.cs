@@ -37,7 +37,7 @@ public class RodamMath : MonoBehaviour {
 	public int myCountdownTime = 3;
 	public UILabel myLabel_Countdown;
 	public int myAllScore = 0;
-	private int m  = 0;
+	private int operatorIndex  = 0;
 	public int checkpointIndex = 0;
 	public UILabel myCheckpointLabel;
 	public int fiveIndex = 0;
@@ -305,9 +305,9 @@ public class RodamMath : MonoBehaviour {
 			ArrayList list_b = GetRandomNum_b();
 			for (int j = 0; j < 4; j++)
 			{
-				// m picks + or - for this slot and must be set before getString and getSum, which
-				// both read it.
-				m = UnityEngine.Random.Range(0, 2);
+				// operatorIndex picks + or - for this slot and must be set before getString and
+				// getSum, which both read it.
+				operatorIndex = UnityEngine.Random.Range(0, 2);
 				myIndex_a[j] = (int)list_a[j];
 				myIndex_b[j] = (int)list_b[j];
 				index_a = myIndex_a[j];
@@ -341,10 +341,10 @@ public class RodamMath : MonoBehaviour {
 	public static Vector3 WorldToUI(Vector3 point)
     {
 		//将一个物体的世界坐标转化到屏幕坐标，然后再由屏幕变成UI世界内的坐标
-		Vector3 ss = Camera.main.WorldToScreenPoint(point);
-		Vector3 aa = myCamera.ScreenToWorldPoint(ss);
-		aa.z = 0;
-		return aa;
+		Vector3 screenPoint = Camera.main.WorldToScreenPoint(point);
+		Vector3 uiPoint = myCamera.ScreenToWorldPoint(screenPoint);
+		uiPoint.z = 0;
+		return uiPoint;
     }
 	IEnumerator CheckMath()
 	{
@@ -487,29 +487,29 @@ public class RodamMath : MonoBehaviour {
 	}
 	public string getString(int a, int b)
     {
-        return a + " " + getOperandString() + " " + b;
+        return a + " " + getOperatorString() + " " + b;
     }
 	public int getSum(int a, int b)
     {
         int num = 0;
-		if (m==0)
+		if (operatorIndex==0)
 		{
 			num = a + b;
 		}
-		if (m==1)
+		if (operatorIndex==1)
 		{
 			num = a - b;
 		}
 		return num;
     }
-    public string getOperandString()
+    public string getOperatorString()
     {
         string value = string.Empty;
-		if (m == 0)
+		if (operatorIndex == 0)
 		{
 			value = "+";
 		}
-		if (m == 1)
+		if (operatorIndex == 1)
 		{
 			value = "-";
 		}
